@@ -1,0 +1,52 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// PlayerPrefs, game time and LiveMenu.isLevelSelect are shared by all tests.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// One test a job of ../shared/JOBS.md, through the example's scene layout and the stand-in's frames.
+public class MenuTests
+{
+	public MenuTests()
+	{
+		PlayerPrefs.DeleteAll();
+		LiveMenu.isLevelSelect = false;
+	}
+
+	// Loads the menu scene and runs its first frame, where Start runs.
+	static LiveMenu Open()
+	{
+		LiveMenu menu = MenuScene.Build();
+		Host.Frame();
+		return menu;
+	}
+
+	static void Tap(LiveMenu menu, string method)
+	{
+		menu.gameObject.SendMessage(method);
+		Host.Frame();
+	}
+
+	static void Escape()
+	{
+		Host.Press(KeyCode.Escape);
+		Host.Frame();
+	}
+
+	[Fact]
+	public void FirstRunSavesDefaultsAndFillsStats()
+	{
+		GameController.gemCounter = 3;
+		LiveMenu menu = Open();
+		Assert.All(Enumerable.Range(2, 7), level => Assert.Equal("false", PlayerPrefs.GetString("LEVEL" + level)));
+		Assert.Equal("True", PlayerPrefs.GetString("MusicOn"));
+		Assert.Equal("True", PlayerPrefs.GetString("SoundOn"));
+		Assert.Equal(24, PlayerPrefs.GetInt("noOfArrowss"));
+		Assert.Equal(24, StatsControl.noOfArrows);
+		Assert.All(Enumerable.Range(1, 4), gem => Assert.Equal("false", PlayerPrefs.GetString("gem" + gem)));
+		Assert.Equal(0, GameController.gemCounter);
+		Assert.True(menu.SoundButton.activeSelf && menu.MusicButton.activeSelf);
+		Assert.False(menu.SoundButtonoff.activeSelf || menu.MusicButtonoff.activeSelf || menu.selectionIMG.activeSelf);
+	}
+}
