@@ -1185,7 +1185,9 @@ public class LiveMenu : MonoBehaviour
 	{
 		QuitPanel.SetActive(true);
 		
-		// The "Quit" key is stored for other code to read. isQuit is not changed here.
+		// isQuit lets OnGUI hide the menu controls while the panel shows. The "Quit" key is stored
+		// for other code to read.
+		isQuit = true;
 		PlayerPrefs.SetInt("Quit", 1);
 	}
 

@@ -49,4 +49,19 @@ public class MenuTests
 		Assert.True(menu.SoundButton.activeSelf && menu.MusicButton.activeSelf);
 		Assert.False(menu.SoundButtonoff.activeSelf || menu.MusicButtonoff.activeSelf || menu.selectionIMG.activeSelf);
 	}
+
+	[Fact]
+	public void QuitPanelHidesTheMenuUntilNoAndYesQuits()
+	{
+		LiveMenu menu = Open();
+		GameObject[] controls = { menu.generalButton, menu.MoreButton, menu.ShareButton, menu.playbuttn, menu.SoundButton, menu.MusicButton };
+		Tap(menu, "Quitbutton");
+		Assert.True(menu.QuitPanel.activeSelf);
+		Assert.All(controls, control => Assert.False(control.activeSelf));
+		Tap(menu, "no");
+		Assert.False(menu.QuitPanel.activeSelf);
+		Assert.All(controls, control => Assert.True(control.activeSelf));
+		Tap(menu, "yes");
+		Assert.True(Host.HasQuit);
+	}
 }
