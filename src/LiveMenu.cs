@@ -315,6 +315,8 @@ public class LiveMenu : MonoBehaviour
 		storeCam.SetActive(false);
 		playerCam.SetActive(true);
 		Time.timeScale = 1f;
+		// playbutton switched the menu off for the store.
+		enabled = true;
 		// The key ends at 1. The write of 0 just before it is overwritten.
 		PlayerPrefs.SetInt("NextButton", 0);
 		PlayerPrefs.SetInt("NextButton", 1);

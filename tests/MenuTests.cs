@@ -64,4 +64,18 @@ public class MenuTests
 		Tap(menu, "yes");
 		Assert.True(Host.HasQuit);
 	}
+
+	[Fact]
+	public void StorePausesTheMenuAndLeadsToARunningLevelSelect()
+	{
+		LiveMenu menu = Open();
+		Tap(menu, "playbutton");
+		Assert.True(menu.storeGrafix.activeSelf && menu.storeCam.activeSelf);
+		Assert.False(menu.enabled || menu.play.activeSelf);
+		Tap(menu, "StoreBtnFunc");
+		Assert.True(menu.selectionIMG.activeSelf && menu.enabled && LiveMenu.isLevelSelect);
+		Assert.False(menu.storeGrafix.activeSelf || menu.storeCam.activeSelf);
+		Escape();
+		Assert.False(menu.selectionIMG.activeSelf);
+	}
 }
