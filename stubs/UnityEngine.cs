@@ -86,7 +86,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T component = new T { gameObject = this, name = name };
+			T component = new T { gameObject = this };
 			components.Add(component);
 			Host.components.Add(component);
 			return component;
@@ -289,7 +289,6 @@ namespace UnityEngine
 
 	public enum AndroidActivityIndicatorStyle
 	{
-		DontShow = -1,
 		Large = 0
 	}
 
