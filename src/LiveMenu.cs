@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -367,7 +366,7 @@ public class LiveMenu : MonoBehaviour
 
 		// Loading stays null until one of the load methods starts an async load, so the bar is
 		// left alone until then.
-		if (RuntimeServices.EqualityOperator(Loading, null))
+		if (Loading == null)
 		{
 			return;
 		}
