@@ -61,7 +61,6 @@ public class LiveMenu : MonoBehaviour
 
 	public bool isQuit;
 
-	//menu script
 	public bool isShow;
 
 	public GameObject practice;
@@ -578,7 +577,6 @@ public class LiveMenu : MonoBehaviour
 		}
 	}
 
-	//menu script
 	virtual public void next()
 	{
 		// storyImgCount runs from 0 to 2. Only 1 and 2 start a transition. The outgoing page plays
