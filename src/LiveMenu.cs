@@ -1058,7 +1058,6 @@ public class LiveMenu : MonoBehaviour
 		menuBtns.SetActive(true);
 		// "No" ends at 0 after this call. In no(), it is left at 1.
 		PlayerPrefs.SetInt("No", 0);
-		PlayerPrefs.SetInt("No", 0);
 	}
 
 	public virtual void StoryFunc()
